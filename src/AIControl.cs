@@ -245,15 +245,15 @@ public class AIControl : MonoBehaviour {
 		size = GUI.skin.button.CalcSize (new GUIContent (" Main Menu "));
 		if (GUI.Button (new Rect (new Vector2 (windowx / 2 - size.x / 2, 0.5f * windowy), size), "Try Again")) {
 			loading = true;
-			Social.ReportScore (GameControl.control.mastery, "YOUR_MASTERY_LEADERBOARD_ID", (bool success) => {});
-			Social.ReportScore(GameControl.control.usedWords.Count, "YOUR_USED_WORDS_LEADERBOARD_ID", (bool success) => {});
+			Social.ReportScore (GameControl.control.mastery, "LEADERBOARD_MASTERY_ID", (bool success) => {});
+			Social.ReportScore(GameControl.control.usedWords.Count, "LEADERBOARD_KNOWLEDGE_ID", (bool success) => {});
 			SceneManager.LoadScene ("PracticeScene");
 		}
 		if (GUI.Button (new Rect (new Vector2 (windowx / 2 - size.x / 2, 0.75f * windowy), size), "Main Menu")) {
 			loading = true;
 			/* HERE IT POSTS THE SCORE */
-			Social.ReportScore (GameControl.control.mastery, "YOUR_MASTERY_LEADERBOARD_ID", (bool success) => {});
-			Social.ReportScore(GameControl.control.usedWords.Count, "YOUR_USED_WORDS_LEADERBOARD_ID", (bool success) => {});
+			Social.ReportScore (GameControl.control.mastery, "LEADERBOARD_MASTERY_ID", (bool success) => {});
+			Social.ReportScore(GameControl.control.usedWords.Count, "LEADERBOARD_KNOWLEDGE_ID", (bool success) => {});
 			GameControl.control.gameType = -1;
 			SceneManager.LoadScene ("MainScene");
 		}
@@ -268,10 +268,10 @@ public class AIControl : MonoBehaviour {
 		if (GUI.Button (new Rect (new Vector2 (windowx / 2 - size.x / 2, 0.45f * windowy), size), "Try Again")) {
 			loading = true;
 			/* POST SCORE */
-			Social.ReportScore (GameControl.control.mastery, "YOUR_MASTERY_LEADERBOARD_ID", (success) => {
+			Social.ReportScore (GameControl.control.mastery, "LEADERBOARD_MASTERY_ID", (success) => {
 				Debug.Log ("Leaderboards updated");
 			});
-			Social.ReportScore(GameControl.control.usedWords.Count, "YOUR_USED_WORDS_LEADERBOARD_ID", (success) => {
+			Social.ReportScore(GameControl.control.usedWords.Count, "LEADERBOARD_KNOWLEDGE_ID", (success) => {
 				Debug.Log ("Leaderboards updated");
 			});
 			SceneManager.LoadScene ("PracticeScene");
@@ -279,10 +279,10 @@ public class AIControl : MonoBehaviour {
 		if (GUI.Button (new Rect (new Vector2 (windowx / 2 - size.x / 2, 0.75f * windowy), size), "Main Menu")) {
 			loading = true;
 			/* POST SCORE */
-			Social.ReportScore (GameControl.control.mastery, "YOUR_MASTERY_LEADERBOARD_ID", (success) => {
+			Social.ReportScore (GameControl.control.mastery, "LEADERBOARD_MASTERY_ID", (success) => {
 				Debug.Log ("Leaderboards updated");
 			});
-			Social.ReportScore(GameControl.control.usedWords.Count, "YOUR_USED_WORDS_LEADERBOARD_ID", (success) => {
+			Social.ReportScore(GameControl.control.usedWords.Count, "LEADERBOARD_KNOWLEDGE_ID", (success) => {
 				Debug.Log ("Leaderboards updated");
 			});
 			GameControl.control.gameType = -1;
@@ -351,7 +351,7 @@ public class AIControl : MonoBehaviour {
 			}
 			if (upperGuess == word) {
 				if (GameControl.control.lastUser != GooglePlayGames.PlayGamesPlatform.Instance.localUser.id) {
-					PlayGamesPlatform.Instance.LoadScores ("YOUR_MASTERY_LEADERBOARD_ID", (obj) => {
+					PlayGamesPlatform.Instance.LoadScores ("LEADERBOARD_MASTERY_ID", (obj) => {
 						foreach(IScore score in obj){
 							if (score.userID == GooglePlayGames.PlayGamesPlatform.Instance.localUser.id){
 								GameControl.control.mastery = (int)score.value;

@@ -546,6 +546,23 @@ public class UIControl : MonoBehaviour {
                     }
                 }
 
+                size = GUI.skin.button.CalcSize(new GUIContent(""+" Green "));
+                if (GUI.Button(new Rect(new Vector2(Screen.width / 5 - (size.x) / 2, 13.5f * Screen.height / 20), new Vector2(size.x, size.y * 1.5f)), ""+"Red"))
+                {
+                    inRect = true;
+                    whichRect = 1;
+                }
+                if (GUI.Button(new Rect(new Vector2(Screen.width / 2 - (size.x) / 2, 13.5f * Screen.height / 20), new Vector2(size.x, size.y * 1.5f)), ""+"Blue"))
+                {
+                    inRect = true;
+                    whichRect = 2;
+                }
+                if (GUI.Button(new Rect(new Vector2(4 * Screen.width / 5 - (size.x) / 2, 13.5f * Screen.height / 20), new Vector2(size.x, size.y * 1.5f)), ""+"Green"))
+                {
+                    inRect = true;
+                    whichRect = 3;
+                }
+
                 size = GUI.skin.button.CalcSize(new GUIContent(""+"  Back  "));
                 if (GUI.Button(new Rect(new Vector2(Screen.width / 2 - (size.x) / 2, 16 * Screen.height / 20), new Vector2(size.x, size.y * 1.5f)), ""+"Back"))
                 {
