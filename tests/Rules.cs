@@ -62,6 +62,21 @@ public class Rules : Game
     }
 
     [Fact]
+    public void APracticeGamePostsToTheBoardsTheMenuReads()
+    {
+        Do("click Not logged in");
+        Practice("PLAN");
+        Guess("PLAN");
+        Do("click Try Again");
+
+        long mastery = 0, vocabulary = 0;
+        PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_MASTERY_ID", scores => mastery = scores.Single().value);
+        PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_KNOWLEDGE_ID", scores => vocabulary = scores.Single().value);
+        Assert.Equal(10, mastery);
+        Assert.Equal(1, vocabulary);
+    }
+
+    [Fact]
     public void BackKeyClosesEachMenuLevelInTurn()
     {
         Do("click Play", "click Play against Gma B (Bot)", "wait 0.3", "back");
