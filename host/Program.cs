@@ -74,7 +74,7 @@ public static class Host
                 rest = rest.Replace("\\n", "\n");
                 if (!Player.screen.Contains("button: " + rest))
                 {
-                    return "No button \"" + words[1] + "\" on screen";
+                    return "No button \"" + rest + "\" on screen";
                 }
                 Player.click = rest;
                 break;
