@@ -63,7 +63,7 @@ public static class Host
         return new GameObject[] { practice };
     }
 
-    // Runs one typed command, then a few frames, and returns the screen.
+    // Runs one typed command, then a few frames, and returns the screen. The back key is held over those frames.
     public static string Command(string line)
     {
         string[] words = line.Trim().Split(new char[] { ' ' }, 2);
@@ -82,7 +82,7 @@ public static class Host
                 Player.typed = rest;
                 break;
             case "back":
-                Player.back = true;
+                Player.back = Player.backDown = true;
                 break;
             case "touch":
                 string[] xy = rest.Split(' ');
@@ -103,6 +103,7 @@ public static class Host
         {
             Player.Frame();
         }
+        Player.back = false;
         return Show();
     }
 

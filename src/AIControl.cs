@@ -293,7 +293,7 @@ public class AIControl : MonoBehaviour {
 	void Update () {
 		time = Time.realtimeSinceStartup - timeNaught;
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				GameControl.control.Save ();
 				if (status != 6) {
 					status = 6;

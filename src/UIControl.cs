@@ -39,6 +39,10 @@ public class UIControl : MonoBehaviour {
 
         if (GameControl.control.lastUser != GooglePlayGames.PlayGamesPlatform.Instance.localUser.id)
         {
+            if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated())
+            {
+                GameControl.control.mastery = 0;
+            }
             GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(
             "LEADERBOARD_MASTERY_ID", (scr) =>
             {

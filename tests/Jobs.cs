@@ -14,6 +14,14 @@ public class Jobs : Game
     public void MenuStartTakesANewUsersMasteryFromTheBoardAndAddsVocabularyBonus()
     {
         Do("click Not logged in");
+        GameControl.control.lastUser = "someone else";
+        GameControl.control.mastery = 50;
+        SceneManager.LoadScene("MainScene");
+        Do("wait 0");
+        long mastery = -1;
+        PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_MASTERY_ID", scores => mastery = scores.Single().value);
+        Assert.Equal(0, mastery);
+
         Social.ReportScore(120, "LEADERBOARD_MASTERY_ID", ok => { });
         GameControl.control.lastUser = string.Empty;
         GameControl.control.usedWords = Enumerable.Range(0, 50).Select(i => "WORD" + i).ToList();
@@ -28,6 +36,10 @@ public class Jobs : Game
         Social.LoadAchievements(a => achievements = a);
         Assert.True(achievements.Single(a => a.id == "ACHIEVEMENT_SHARPENING_YOUR_PENCIL_ID").completed);
         Assert.Equal(140, Saved().mastery);
+
+        PlayGamesPlatform.Instance = new PlayGamesPlatform();
+        Restart();
+        Assert.Contains("label: Mastery: 140", screen);
     }
 
     [Fact]

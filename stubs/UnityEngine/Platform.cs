@@ -55,6 +55,11 @@ namespace UnityEngine
         {
             return key == KeyCode.Escape && Player.back;
         }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return key == KeyCode.Escape && Player.backDown;
+        }
     }
 
     public static class TouchScreenKeyboard

@@ -13,7 +13,7 @@ namespace UnityEngine
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static readonly List<string> screen = new List<string>();
         public static string click, typed;
-        public static bool back, quit;
+        public static bool back, backDown, quit;
         public static Touch[] touches = new Touch[0];
         internal static readonly List<Object> destroyed = new List<Object>();
         internal static string sceneToLoad;
@@ -44,7 +44,7 @@ namespace UnityEngine
             }
             click = null;
             typed = null;
-            back = false;
+            backDown = false;
             touches = new Touch[0];
             objects.RemoveAll(destroyed.Contains);
             destroyed.Clear();
