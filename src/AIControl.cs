@@ -135,9 +135,9 @@ public class AIControl : MonoBehaviour {
 		}
 		GUI.EndScrollView ();
 		if (toggle == true) {
-			string defintion;
+			string definition;
 			Rect rect;
-			if (GameControl.control.dict.TryGetValue (dictWord.ToUpper (), out defintion)) {
+			if (GameControl.control.dict.TryGetValue (dictWord.ToUpper (), out definition)) {
 				rect = new Rect (Screen.width / 2 - 0.4375f * Screen.width, location - Screen.height / 5 - Screen.height / 7 - 2 * Screen.height / 20, 0.875f * Screen.width, Screen.height / 12 + 2 * Screen.height / 20);
 			} else {
 				rect = new Rect (Screen.width / 2 - 0.4375f * Screen.width, location - Screen.height / 5 - Screen.height / 8, 0.875f * Screen.width, Screen.height / 12);
@@ -372,15 +372,15 @@ public class AIControl : MonoBehaviour {
 				Instantiate (fireworks, new Vector3 (0, UnityEngine.Random.Range (1, 1.2f), 0), new Quaternion ());
 			} else {
 				int amount = 0;
-				char[] guessed = word.ToCharArray ();
-				char[] gussed = upperGuess.ToCharArray ();
-				for (int j = 0; j < guessed.Length; j++) { //finds similarities between correct word and guess
-					for (int k = 0; k < gussed.Length; k++) {
-						if (gussed [j] == guessed [k]) {
+				char[] wordLetters = word.ToCharArray ();
+				char[] guessLetters = upperGuess.ToCharArray ();
+				for (int j = 0; j < wordLetters.Length; j++) { //finds similarities between correct word and guess
+					for (int k = 0; k < guessLetters.Length; k++) {
+						if (guessLetters [j] == wordLetters [k]) {
 							amount++;
-							showLetters [k] = char.ToString (gussed [j]);
-							guessed [k] = ' ';
-							gussed [j] = ',';
+							showLetters [k] = char.ToString (guessLetters [j]);
+							wordLetters [k] = ' ';
+							guessLetters [j] = ',';
 						}
 					}
 				}
