@@ -697,7 +697,7 @@ public class UIControl : MonoBehaviour {
                 Application.OpenURL("http://www.studio.example");
             }
             size = GUI.skin.button.CalcSize(new GUIContent(""+" Back "));
-            if (GUI.Button(new Rect(new Vector2(windowx / 2 - (size.x) / 2, (float)(0.7) * windowy), size), ""+"Back"))
+            if (GUI.Button(new Rect(new Vector2(windowx / 2 - (size.x) / 2, 0.7f * windowy), size), ""+"Back"))
             {
                 inRect = false;
             }
@@ -719,7 +719,7 @@ public class UIControl : MonoBehaviour {
             Application.OpenURL("http://www.facebook.com/examplestudio");
         }
         size = GUI.skin.button.CalcSize(new GUIContent(""+" Back "));
-        if (GUI.Button(new Rect(new Vector2(windowx / 2 - (size.x) / 2, (float)(0.7)  * windowy), size), ""+"Back"))
+        if (GUI.Button(new Rect(new Vector2(windowx / 2 - (size.x) / 2, 0.7f * windowy), size), ""+"Back"))
         {
             inRect = false;
         }
@@ -742,7 +742,7 @@ public class UIControl : MonoBehaviour {
             Application.OpenURL("http://www.twitter.com/examplestudio");
         }
         size = GUI.skin.button.CalcSize(new GUIContent(""+" Back "));
-        if (GUI.Button(new Rect(new Vector2(windowx / 2 - (size.x) / 2, (float)(0.7) * windowy), size), ""+"Back"))
+        if (GUI.Button(new Rect(new Vector2(windowx / 2 - (size.x) / 2, 0.7f * windowy), size), ""+"Back"))
         {
             inRect = false;
         }
