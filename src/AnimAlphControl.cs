@@ -50,19 +50,19 @@ public class AnimAlphControl : MonoBehaviour
                 textM.color = myColor;
                 if (textM.tag == "1")
                 {
-                    textM.text = s.ToCharArray()[0].ToString();
+                    textM.text = s[0].ToString();
                 }
                 else if (textM.tag == "2")
                 {
-                    textM.text = s.ToCharArray()[1].ToString();
+                    textM.text = s[1].ToString();
                 }
                 else if (textM.tag == "3")
                 {
-                    textM.text = s.ToCharArray()[2].ToString();
+                    textM.text = s[2].ToString();
                 }
                 else
                 {
-                    textM.text = s.ToCharArray()[3].ToString();
+                    textM.text = s[3].ToString();
                 }
             }
         }
