@@ -214,13 +214,13 @@ public class UIControl : MonoBehaviour {
                 GUI.skin.button.fontSize = GUI.skin.button.fontSize - 8;
             }
 
-            string ta = string.Empty;
+            string playerTag = string.Empty;
             if (GameControl.control.ptag != string.Empty)
             {
-                ta = ta + "[" + GameControl.control.ptag + "] ";
+                playerTag = playerTag + "[" + GameControl.control.ptag + "] ";
             }
-            size = GUI.skin.label.CalcSize(new GUIContent(ta + GooglePlayGames.PlayGamesPlatform.Instance.localUser.userName));
-            GUI.Label(new Rect(new Vector2(Screen.width / 30, Screen.height / 40), size), ta + GooglePlayGames.PlayGamesPlatform.Instance.localUser.userName);
+            size = GUI.skin.label.CalcSize(new GUIContent(playerTag + GooglePlayGames.PlayGamesPlatform.Instance.localUser.userName));
+            GUI.Label(new Rect(new Vector2(Screen.width / 30, Screen.height / 40), size), playerTag + GooglePlayGames.PlayGamesPlatform.Instance.localUser.userName);
             if (GooglePlayGames.PlayGamesPlatform.Instance.localUser.userName.Length > 12)
             {
                 GUI.skin.button.fontSize = GUI.skin.button.fontSize + 8;
@@ -237,7 +237,7 @@ public class UIControl : MonoBehaviour {
                     if (success)
                     {
                         GameControl.control.Load();
-                        bool s = true;
+                        bool newPlayer = true;
                         GameControl.control.lastUser = GooglePlayGames.PlayGamesPlatform.Instance.localUser.id;
                         GooglePlayGames.PlayGamesPlatform.Instance.LoadScores(
                         "LEADERBOARD_WORDS_FOUND_ID", (scr) =>
@@ -246,10 +246,10 @@ public class UIControl : MonoBehaviour {
                             {
                                 if (d.userID == GooglePlayGames.PlayGamesPlatform.Instance.localUser.id)
                                 {
-                                    s = false;
+                                    newPlayer = false;
                                 }
                             }
-                            if (s)
+                            if (newPlayer)
                             {
                                 Social.ReportScore(scr.Length + 1, "LEADERBOARD_WORDS_FOUND_ID", (bool success1) =>
                                 {
